@@ -25,6 +25,11 @@ public static class Host
         return Engine.Objects.First(o => o.name == name);
     }
 
+    public static float Alpha(GameObject obj)
+    {
+        return obj.GetComponent<Image>().color.a;
+    }
+
     public static void Say(string text)
     {
         Console.WriteLine("> " + text);
@@ -56,6 +61,16 @@ public static class Host
         Input.mouseButton = true;
         onDrag();
         Engine.Step();
+    }
+
+    // Drags frame after frame until it is done (or a hundred frames pass), then lets go.
+    public static void DragUntil(Func<bool> done, Vector3 at, Action onDrag)
+    {
+        for (int i = 0; i < 100 && !done(); i++)
+        {
+            Drag(at, onDrag);
+        }
+        Release();
     }
 
     public static void Release()

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public static class Program
 {
@@ -10,6 +11,9 @@ public static class Program
     {
         { "MainMenu", MainMenu },
         { "CharacterSelection", CharacterSelection },
+        { "BathingScene", BathingScene },
+        { "WashingScene", WashingScene },
+        { "DryerScene", DryerScene },
     };
     static bool menuPlayed;
 
@@ -48,5 +52,57 @@ public static class Program
         Host.Click("Pony 2");
         Host.Say("pony stored: " + PlayerPrefs.GetInt(Constants.PLAYER_PREF_CHARACTER));
         Host.Events(Host.Find("Character Selection"), "Goto_Scene1");
+    }
+
+    static void BathingScene()
+    {
+        BathingScript bathing = Object.FindObjectOfType<BathingScript>();
+        Func<string> state = () => "step " + bathing.step + ", Next shown: " + bathing.NextButton.activeSelf;
+        bathing.OnBrushDragBegin();
+        Sweep(bathing.Brush, "Leaf", bathing.OnBrushDrag, state);
+        bathing.OnPluckerDragBegin();
+        Sweep(bathing.Plucker, "Nail", bathing.OnPluckerDrag, state);
+        Host.Click("Next");
+    }
+
+    // The tool dragged onto each object with the tag in turn, and the two touch.
+    static void Sweep(GameObject tool, string tag, Action onDrag, Func<string> state)
+    {
+        foreach (GameObject target in GameObject.FindGameObjectsWithTag(tag))
+        {
+            Host.Drag(target.transform.position, onDrag);
+            Host.Touch(tool, target);
+            Host.Say(tool.name + " on " + target.name + ": " + GameObject.FindGameObjectsWithTag(tag).Length + " left, " + state());
+        }
+        Host.Release();
+    }
+
+    static void WashingScene()
+    {
+        WashingSceneScript washing = Object.FindObjectOfType<WashingSceneScript>();
+        string[] shower = { "startwater", "StartShower", "CleanFoam", "StopShower", "OnShowerComplete" };
+        Host.Events(washing.gameObject, shower);
+        Host.Say("step " + washing.step);
+        Host.Click("Shampoo Icon");
+        Host.Click("Shampoo");
+        Host.DragUntil(() => washing.step == 2, Host.Find("Pony").transform.position, washing.OnShampooFoamDrag);
+        Host.Say("foam " + Host.Alpha(washing.ShampooFoam).ToString("0.00") + ", step " + washing.step);
+        Host.Events(washing.gameObject, shower);
+        Host.Frames(40);
+        Host.Say("foam " + Host.Alpha(washing.ShampooFoam).ToString("0.00") + ", Next shown: " + washing.NextButton.activeSelf);
+        Host.Click("Next");
+    }
+
+    static void DryerScene()
+    {
+        DryerScene dryer = Object.FindObjectOfType<DryerScene>();
+        dryer.OnTowelDragBegin();
+        Host.DragUntil(() => dryer.step > 1, Host.Find("Pony").transform.position, dryer.OnTowelDrag);
+        Host.Say("bubbles " + Host.Alpha(dryer.bubbles).ToString("0.00") + ", step " + dryer.step + ", progress shown: " + dryer.Progress.activeSelf);
+        dryer.OnDryerDragBegin();
+        Host.DragUntil(() => dryer.step > 2, Host.Find("Pony").transform.position, dryer.OnDryerDrag);
+        dryer.OnDryerDragStop();
+        Host.Say("bar height " + dryer.PregressBar.transform.localScale.y.ToString("0.00") + ", Next shown: " + dryer.NextButton.activeSelf);
+        Host.Click("Next");
     }
 }

@@ -1,6 +1,7 @@
 // The scenes' content, as the scene files would hold it: each scene's objects, their components and the
 // fields the Inspector sets, with named placeholders for art and sound. Buttons are wired as in the scenes.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,6 +15,9 @@ public static class Scenes
     {
         Engine.Scenes["MainMenu"] = MainMenu;
         Engine.Scenes["CharacterSelection"] = CharacterSelection;
+        Engine.Scenes["BathingScene"] = BathingScene;
+        Engine.Scenes["WashingScene"] = WashingScene;
+        Engine.Scenes["DryerScene"] = DryerScene;
     }
 
     static void MainMenu()
@@ -36,6 +40,116 @@ public static class Scenes
             Button("Pony " + pony, () => selection.SetCharacter(pony));
             Button("Dress Up " + pony, () => input.GoTo_DressupScene(pony));
         }
+    }
+
+    static void BathingScene()
+    {
+        BathingScript bathing = CareScript<BathingScript>(h => h.Goto_WashingScene);
+        bathing.Brush = Collider("Brush");
+        bathing.Brush.AddComponent<leafColloiderHandler>();
+        bathing.Plucker = Collider("Plucker");
+        NailColloiderHandler plucker = bathing.Plucker.AddComponent<NailColloiderHandler>();
+        plucker.PluckerDefaultSprite = Art("Plucker");
+        plucker.Plucker2Sprite = Art("Plucker closed");
+        Tagged("Leaf");
+        Tagged("Nail");
+    }
+
+    static void WashingScene()
+    {
+        WashingSceneScript washing = CareScript<WashingSceneScript>(h => h.Goto_DryerScene);
+        washing.gameObject.AddComponent<Animation>();
+        washing.Shampoo = Button("Shampoo", washing.OnShampooClick, false);
+        washing.ShampooIcon = Button("Shampoo Icon", washing.OnShampooIconClick);
+        washing.ShampooBlob = Obj("Shampoo Blob", false);
+        washing.ShampooFoam = Obj("Shampoo Foam");
+        washing.ShampooFoam.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        washing.HandIndicator = Obj("Hand", false);
+        washing.Progress = Obj("Progress", false);
+        washing.PregressBar = Obj("Progress Bar");
+        washing.waterparticles = With<ParticleSystem>("Water");
+        washing.waterSound = Source("Shower");
+    }
+
+    static void DryerScene()
+    {
+        DryerScene dryer = CareScript<DryerScene>(h => h.Goto_DressUpScene);
+        dryer.Towel = Obj("Towel");
+        dryer.Dryer = Obj("Dryer");
+        dryer.Progress = Obj("Progress", false);
+        dryer.PregressBar = Obj("Progress Bar");
+        dryer.PregressBar.transform.localScale = new Vector3(1, 0, 1);
+        dryer.bubbles = Obj("Bubbles");
+        dryer.TowelSound = Source("Towel Sound");
+        dryer.DryerSound = Source("Dryer Sound");
+    }
+
+    // A care scene: the common part, the pony, and the script with the fields the care scripts share set as
+    // the Inspector would where the script has them; its Next button wired to what leads on.
+    static T CareScript<T>(Func<CanvasInputHandler, Action> next) where T : MonoBehaviour, new()
+    {
+        Common();
+        Ponies();
+        T script = With<T>(typeof(T).Name);
+        string[] fields = { "audioSource", "SparkleSound", "ClickSound", "Sparkle", "voiceSounds", "NextButton", "ArrowIndicators", "myCanvas" };
+        object[] values = { music, Sound("sparkle"), Sound("click"), With<Animation>("Sparkle").gameObject, Voice(), Button("Next", next(input), false), Enumerable.Range(1, 2).Select(i => Obj("Arrow " + i, false)).ToArray(), canvas };
+        for (int i = 0; i < fields.Length; i++)
+        {
+            typeof(T).GetField(fields[i])?.SetValue(script, values[i]);
+        }
+        return script;
+    }
+
+    // The pony, with CharacterSettings holding two ponies' art.
+    static void Ponies()
+    {
+        CharacterSettings settings = With<CharacterSettings>("Pony");
+        settings.Ponies = new[] { PonyArt(1), PonyArt(2) };
+        settings.Pony_obj = settings.gameObject;
+        settings.EyesOpen = Obj("Eyes Open");
+        settings.EyesClosed = Obj("Eyes Closed", false);
+        settings.EyeBrows = Obj("Eyebrows");
+        settings.HairFront = Obj("Hair Front");
+        settings.HairBack = Obj("Hair Back");
+        settings.HairTail = Obj("Hair Tail");
+    }
+
+    static Pony PonyArt(int number)
+    {
+        string pony = "pony " + number + " ";
+        return new Pony { PonySprite = Art(pony + "body"), EyesOpenSprite = Art(pony + "eyes open"), EyesClosedSprite = Art(pony + "eyes closed"), EyeBrowsSprite = Art(pony + "eyebrows"), HairTailSprite = Art(pony + "tail"), HairFrontSprite = Art(pony + "hair front") };
+    }
+
+    static VoiceSounds Voice()
+    {
+        VoiceSounds voice = With<VoiceSounds>("Voice");
+        voice.VoiceSoundsArray = new[] { Sound("voice 1"), Sound("voice 2") };
+        return voice;
+    }
+
+    // Three objects with the tag, each with its collider, in their places on the pony.
+    static void Tagged(string tag)
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject obj = Collider(tag + " " + i);
+            obj.tag = tag;
+            obj.transform.position = new Vector3(100 * i, 300, 0);
+        }
+    }
+
+    static GameObject Collider(string name)
+    {
+        GameObject obj = Obj(name);
+        obj.AddComponent<Collider2D>();
+        return obj;
+    }
+
+    static AudioSource Source(string name)
+    {
+        AudioSource source = With<AudioSource>(name);
+        source.clip = Sound(name);
+        return source;
     }
 
     // In every scene: the main camera with the music, the click sound, and the canvas with its buttons' handler.

@@ -457,7 +457,7 @@ namespace UnityEngine.UI
             Action listeners;
 
             public void AddListener(Action call) => listeners += call;
-            public void Invoke() => listeners();
+            public void Invoke() => listeners?.Invoke();
         }
     }
 }

@@ -33,6 +33,9 @@ public class MenuTests : PlayTest
             ("MainMenu", h => h.GoTo_ChracterSelection(), "CharacterSelection", true),
             ("CharacterSelection", h => h.GoTo_MainMenu(), "MainMenu", false),
             ("MainMenu", h => h.OnReplayButtonClick(), "CharacterSelection", false),
+            ("DryerScene", h => h.Goto_BathingScene(), "BathingScene", true),
+            ("BathingScene", h => h.Goto_WashingScene(), "WashingScene", true),
+            ("WashingScene", h => h.Goto_DryerScene(), "DryerScene", true),
         };
         foreach (var (from, press, to, carriesTime) in gotos)
         {
@@ -77,7 +80,8 @@ public class MenuTests : PlayTest
         Assert.Equal(1, Printed("Main Camera plays pick"));
         Assert.Equal(1, Printed("Character Selection plays CharacterGoBackAnimation"));
         Host.Events(Host.Find("Character Selection"), "Goto_Scene1");
-        Assert.Equal(1, Printed("Level 'BathingScene' (-1) couldn't be loaded because it has not been added to the build settings."));
+        Assert.Equal("BathingScene", Engine.Scene);
+        Host.Load("CharacterSelection");
         Host.Click("Dress Up 1");
         Assert.Equal(1, PlayerPrefs.GetInt(Constants.PLAYER_PREF_CHARACTER));
         Assert.Equal(1, Printed("Level 'DressUpScene' (-1) couldn't be loaded because it has not been added to the build settings."));

@@ -72,6 +72,11 @@ public class CanvasInputHandler : MonoBehaviour
         Constants.backgroungMusicTime = Camera.main.audio.time;
         Application.LoadLevel("WashingScene");
     }
+    public void Goto_DressUpScene()
+    {
+        Constants.backgroungMusicTime = Camera.main.audio.time;
+        Application.LoadLevel("DressUpScene");
+    }
     public void GameOver()
     {
     }
