@@ -14,6 +14,7 @@ public static class Program
         { "BathingScene", BathingScene },
         { "WashingScene", WashingScene },
         { "DryerScene", DryerScene },
+        { "DressUpScene", DressUpScene },
     };
     static bool menuPlayed;
 
@@ -104,5 +105,24 @@ public static class Program
         dryer.OnDryerDragStop();
         Host.Say("bar height " + dryer.PregressBar.transform.localScale.y.ToString("0.00") + ", Next shown: " + dryer.NextButton.activeSelf);
         Host.Click("Next");
+    }
+
+    static void DressUpScene()
+    {
+        foreach (int option in new[] { 1, 5 })
+        {
+            Host.Click("Option " + option);
+            Host.Say("items panel " + option + " shown: " + Host.Find("Items Panel " + option).activeSelf);
+            Host.Click("Option " + option + " Choice 2");
+            Host.Say("option " + option + " item: " + Host.Find("Option " + option + " Item").GetComponent<UnityEngine.UI.Image>().sprite.name
+                + ", default hairs shown: " + Host.Find("Hairs").activeSelf + ", Next shown: " + Host.Find("Next").activeSelf);
+        }
+        Host.Click("Menu");
+        Host.Click("Menu");
+        Host.Click("Next");
+        Host.Say("end panel shown: " + Host.Find("End Panel").activeSelf + ", options shown: " + Host.Find("Options Panel").activeSelf + ", flash shown: " + Host.Find("Flash").activeSelf);
+        Host.Frames(10);
+        Host.Say("flash shown: " + Host.Find("Flash").activeSelf);
+        Host.Click("Home");
     }
 }

@@ -2,7 +2,9 @@
 // fields the Inspector sets, with named placeholders for art and sound. Buttons are wired as in the scenes.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Scenes
@@ -18,6 +20,13 @@ public static class Scenes
         Engine.Scenes["BathingScene"] = BathingScene;
         Engine.Scenes["WashingScene"] = WashingScene;
         Engine.Scenes["DryerScene"] = DryerScene;
+        Engine.Scenes["DressUpScene"] = DressUpScene;
+        Engine.Scenes["AdonScene"] = () =>
+        {
+            DressUpScene();
+            Obj("Add-on 1");
+            Obj("Add-on 2");
+        };
     }
 
     static void MainMenu()
@@ -82,6 +91,55 @@ public static class Scenes
         dryer.bubbles = Obj("Bubbles");
         dryer.TowelSound = Source("Towel Sound");
         dryer.DryerSound = Source("Dryer Sound");
+    }
+
+    // Nine options, each with its icon, its items panel, its slot on the pony and three items to choose.
+    static void DressUpScene()
+    {
+        Common();
+        Ponies();
+        GamePlayScript play = With<GamePlayScript>("Game Play");
+        GameEndScript end = play.gameObject.AddComponent<GameEndScript>();
+        CanvasInputHandler_GamePlay buttons = canvas.gameObject.AddComponent<CanvasInputHandler_GamePlay>();
+        for (int k = 1; k <= 9; k++)
+        {
+            int option = k;
+            Button("Option " + k, () => buttons.OnOptionPressed(option));
+            typeof(GamePlayScript).GetField("option" + k + "_item").SetValue(play, Obj("Option " + k + " Item"));
+            typeof(GamePlayScript).GetField("option" + k + "_items").SetValue(play, new[] { Art("option " + k + " item 1"), Art("option " + k + " item 2"), Art("option " + k + " item 3") });
+            MethodInfo choose = typeof(CanvasInputHandler_GamePlay).GetMethod("SetOption" + k + "_Item");
+            for (int n = 1; n <= 3; n++)
+            {
+                object[] item = { n };
+                Button("Option " + k + " Choice " + n, () => choose.Invoke(buttons, item));
+            }
+        }
+        play.options_items_panels = Enumerable.Range(1, 9).Select(k => Obj("Items Panel " + k, false)).ToArray();
+        play.hairsObj = Obj("Hairs");
+        play.tailObj = Obj("Tail");
+        play.SparkleAnim = With<Animation>("Sparkle");
+        play.audioSource = music;
+        play.SparkeSound = Sound("sparkle");
+        play.clickSound = Sound("click");
+        play.camSound = Sound("camera");
+        play.voiceSounds = new[] { Sound("voice 1"), Sound("voice 2") };
+        play.flashLayer = With<OpacityHandler>("Flash", false).gameObject;
+        play.panels = new[] { With<Animation>("Options Panel").gameObject };
+        play.nextButton = Button("Next", buttons.OnNextButtonPressed, false);
+        play.nextButton.AddComponent<ScaleItween>();
+        play.playButton = Button("Replay", input.OnReplayButtonClick, false);
+        play.feedbackButton = Button("Feedback", input.OnFeedbackButtonClick, false);
+        end.panelsToShowOnGameEnd = new[] { Obj("End Panel", false), play.playButton, play.feedbackButton, Button("Home", buttons.OnHomeButtonPressed, false) };
+        end.PanelsToCloseOnGameEnd = new[] { play.panels[0], play.nextButton };
+        TopMenuHandler menu = With<TopMenuHandler>("Top Menu");
+        menu.gameObject.AddComponent<Animation>();
+        menu.showMenu = new AnimationClip { name = "ShowMenu" };
+        menu.hideMenu = new AnimationClip { name = "HideMenu" };
+        Button("Menu", input.OnMenuButtonPressed);
+        Button("Camera", buttons.OnCamButtonPressed);
+        Button("Sound", buttons.OnSoundButtonPressed);
+        Button("Back", buttons.OnBackButtonPressed);
+        With<EventSystem>("EventSystem").gameObject.AddComponent<GraphicIgnoreRaycast>();
     }
 
     // A care scene: the common part, the pony, and the script with the fields the care scripts share set as

@@ -36,6 +36,8 @@ public class MenuTests : PlayTest
             ("DryerScene", h => h.Goto_BathingScene(), "BathingScene", true),
             ("BathingScene", h => h.Goto_WashingScene(), "WashingScene", true),
             ("WashingScene", h => h.Goto_DryerScene(), "DryerScene", true),
+            ("DryerScene", h => h.Goto_DressUpScene(), "DressUpScene", true),
+            ("DressUpScene", h => h.GoTo_AdonScene(), "AdonScene", false),
         };
         foreach (var (from, press, to, carriesTime) in gotos)
         {
@@ -84,7 +86,8 @@ public class MenuTests : PlayTest
         Host.Load("CharacterSelection");
         Host.Click("Dress Up 1");
         Assert.Equal(1, PlayerPrefs.GetInt(Constants.PLAYER_PREF_CHARACTER));
-        Assert.Equal(1, Printed("Level 'DressUpScene' (-1) couldn't be loaded because it has not been added to the build settings."));
+        Assert.Equal("DressUpScene", Engine.Scene);
+        Host.Load("CharacterSelection");
         Host.Escape();
         Assert.Equal("MainMenu", Engine.Scene);
     }
