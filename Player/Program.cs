@@ -15,6 +15,9 @@ public static class Program
         { "WashingScene", WashingScene },
         { "DryerScene", DryerScene },
         { "DressUpScene", DressUpScene },
+        { "Scene1", CleanScene },
+        { "FaceCleanScene", CleanScene },
+        { "BodyCheckupScene", BodyCheckupScene },
     };
     static bool menuPlayed;
 
@@ -124,5 +127,46 @@ public static class Program
         Host.Frames(10);
         Host.Say("flash shown: " + Host.Find("Flash").activeSelf);
         Host.Click("Home");
+    }
+
+    // Body or face clean: the spray until its clip ends, then the towel rubbed until the dirt is gone.
+    static void CleanScene()
+    {
+        BodyCleanSceneScript clean = Object.FindObjectOfType<BodyCleanSceneScript>();
+        GameObject cleaner = clean.cleanFace ? clean.FaceDirtCleaner : clean.BodyDirtCleaner;
+        Vector3 body = Host.Find("Body").transform.position;
+        Host.Click("Spray Icon");
+        Host.Say("step " + clean.step + ", spray shown: " + clean.Spray.activeSelf);
+        clean.OnSpray_TouchDown();
+        Host.DragUntil(() => Host.Alpha(cleaner) > 0.2f, body, clean.OnSpray_Drag);
+        clean.OnSpray_TouchUp();
+        Host.Say("cleaner " + Host.Alpha(cleaner).ToString("0.00"));
+        Host.Events(clean.gameObject, "OnAnimationComplete");
+        Host.Say("step " + clean.step);
+        Host.Click("Towel Icon");
+        Host.Drag(body, clean.OnTowel_Drag);
+        Host.Touch(clean.Towel, Host.Find("Body"));
+        Host.DragUntil(() => clean.NextButton.activeSelf, body, clean.OnTowel_Drag);
+        clean.OnTowel_EndDrag();
+        Host.Say("dirt " + Host.Alpha(clean.cleanFace ? clean.FaceDirt : clean.BodyDirt).ToString("0.00") + ", Next shown: " + clean.NextButton.activeSelf);
+        Host.Escape();
+    }
+
+    static void BodyCheckupScene()
+    {
+        BodyCheckupSceneScript checkup = Object.FindObjectOfType<BodyCheckupSceneScript>();
+        Action heart = () => Host.Say("heartbeat playing: " + checkup.HeatBeatSound.isPlaying + ", music volume " + checkup.audioSource.volume);
+        Host.Click("Thermometer Icon");
+        Host.Click("Stethoscope Icon");
+        Host.Say("step " + checkup.step + ", stethoscope shown: " + checkup.Sthetoscope.activeSelf);
+        checkup.OnSthetoscope_TouchDown();
+        Host.Drag(Host.Find("Pony").transform.position, checkup.OnSthetoscope_Drag);
+        heart();
+        checkup.OnSthetoscope_TouchUp();
+        Host.Release();
+        heart();
+        Host.Events(checkup.gameObject, "SceneCompleted");
+        Host.Say("Next shown: " + checkup.NextButton.activeSelf);
+        Host.Escape();
     }
 }

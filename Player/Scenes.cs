@@ -21,6 +21,9 @@ public static class Scenes
         Engine.Scenes["WashingScene"] = WashingScene;
         Engine.Scenes["DryerScene"] = DryerScene;
         Engine.Scenes["DressUpScene"] = DressUpScene;
+        Engine.Scenes["Scene1"] = () => CleanScene(false);
+        Engine.Scenes["FaceCleanScene"] = () => CleanScene(true);
+        Engine.Scenes["BodyCheckupScene"] = BodyCheckupScene;
         Engine.Scenes["AdonScene"] = () =>
         {
             DressUpScene();
@@ -71,8 +74,7 @@ public static class Scenes
         washing.Shampoo = Button("Shampoo", washing.OnShampooClick, false);
         washing.ShampooIcon = Button("Shampoo Icon", washing.OnShampooIconClick);
         washing.ShampooBlob = Obj("Shampoo Blob", false);
-        washing.ShampooFoam = Obj("Shampoo Foam");
-        washing.ShampooFoam.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        washing.ShampooFoam = Clear("Shampoo Foam");
         washing.HandIndicator = Obj("Hand", false);
         washing.Progress = Obj("Progress", false);
         washing.PregressBar = Obj("Progress Bar");
@@ -91,6 +93,43 @@ public static class Scenes
         dryer.bubbles = Obj("Bubbles");
         dryer.TowelSound = Source("Towel Sound");
         dryer.DryerSound = Source("Dryer Sound");
+    }
+
+    // Body clean, or face clean with cleanFace: the spray, then the towel rubbed over the pony.
+    static void CleanScene(bool face)
+    {
+        BodyCleanSceneScript clean = CareScript<BodyCleanSceneScript>(h => null);
+        clean.cleanBody = !face;
+        clean.cleanFace = face;
+        clean.gameObject.AddComponent<Animation>();
+        clean.gameObject.AddComponent<SprayAnimationHandler>();
+        clean.TowelSound = Source("Towel Sound");
+        clean.SpraySound = Source("Spray Sound");
+        clean.Towel = Collider("Towel");
+        clean.Towel.AddComponent<Animation>();
+        clean.Towel.SetActive(false);
+        clean.Spray = With<Animation>("Spray", false).gameObject;
+        clean.BodyDirt = Obj("Body Dirt");
+        clean.FaceDirt = Obj("Face Dirt");
+        clean.BodyDirtCleaner = Clear("Body Dirt Cleaner");
+        clean.FaceDirtCleaner = Clear("Face Dirt Cleaner");
+        clean.HandIndicator = Obj("Hand", false);
+        clean.sprayIcon = Button("Spray Icon", clean.OnSprayIconClick);
+        clean.TowelIcon = Button("Towel Icon", clean.OnTowelIconClick);
+        Collider("Body").AddComponent<CharacterBodyColloisionHandler>();
+    }
+
+    static void BodyCheckupScene()
+    {
+        BodyCheckupSceneScript checkup = CareScript<BodyCheckupSceneScript>(h => null);
+        checkup.gameObject.AddComponent<Animation>();
+        checkup.HeatBeatSound = Source("Heartbeat");
+        checkup.HeartMeter = Obj("Heart Meter", false);
+        checkup.HeartMeterDefault = Obj("Heart Meter Default");
+        checkup.Thermometer = Obj("Thermometer", false);
+        checkup.Sthetoscope = With<Animation>("Stethoscope", false).gameObject;
+        checkup.thermometerIcon = Button("Thermometer Icon", checkup.OnThermometerIconClick);
+        checkup.SthetoscopeIcon = Button("Stethoscope Icon", checkup.OnSthetoscopeIconClick);
     }
 
     // Nine options, each with its icon, its items panel, its slot on the pony and three items to choose.
@@ -200,6 +239,14 @@ public static class Scenes
     {
         GameObject obj = Obj(name);
         obj.AddComponent<Collider2D>();
+        return obj;
+    }
+
+    // An object whose art is not seen yet.
+    static GameObject Clear(string name)
+    {
+        GameObject obj = Obj(name);
+        obj.GetComponent<Image>().color = new Color(1, 1, 1, 0);
         return obj;
     }
 

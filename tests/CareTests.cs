@@ -48,8 +48,8 @@ public class CareTests : PlayTest
         Host.Touch(bathing.Plucker, nails[2]);
         Assert.True(bathing.NextButton.activeSelf);
         Assert.Equal(1, Printed("Main Camera plays voice 1") + Printed("Main Camera plays voice 2"));
-        Host.Escape();
-        Assert.Equal("CharacterSelection", Engine.Scene);
+        Host.Click("Next");
+        Assert.Equal("WashingScene", Engine.Scene);
     }
 
     [Fact]
@@ -73,8 +73,8 @@ public class CareTests : PlayTest
         Assert.True(washing.NextButton.activeSelf);
         Host.Frames(40);
         Assert.True(Host.Alpha(washing.ShampooFoam) < 0.1f);
-        Host.Escape();
-        Assert.Equal("BathingScene", Engine.Scene);
+        Host.Click("Next");
+        Assert.Equal("DryerScene", Engine.Scene);
     }
 
     [Fact]
@@ -91,7 +91,7 @@ public class CareTests : PlayTest
         Assert.True(dryer.PregressBar.transform.localScale.y >= 1);
         Assert.False(dryer.Progress.activeSelf);
         Assert.True(dryer.NextButton.activeSelf);
-        Host.Escape();
-        Assert.Equal("WashingScene", Engine.Scene);
+        Host.Click("Next");
+        Assert.Equal("DressUpScene", Engine.Scene);
     }
 }

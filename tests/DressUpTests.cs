@@ -37,7 +37,7 @@ public class DressUpTests : PlayTest
     }
 
     [Fact]
-    public void TopMenuCameraSoundAddOnsAndTheWayOut()
+    public void TopMenuCameraSoundAddOnsAndHome()
     {
         Host.Load("AdonScene");
         Host.Click("Menu");
@@ -55,8 +55,6 @@ public class DressUpTests : PlayTest
         GameObject addOn = Host.Find("Add-on 2");
         Host.Drag(new Vector3(40, 70, 0), () => Object.FindObjectOfType<CanvasInputHandler_GamePlay>().OnAdonDrag(addOn));
         Assert.Equal(70f, addOn.transform.position.y);
-        Host.Escape();
-        Assert.Equal("DryerScene", Engine.Scene);
         Host.Load("DressUpScene");
         Host.Click("Option 9 Choice 1");
         Host.Click("Next");

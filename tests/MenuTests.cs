@@ -53,6 +53,24 @@ public class MenuTests : PlayTest
     }
 
     [Fact]
+    public void EscapeLeadsWhereEachScenesScriptSays()
+    {
+        var escapes = new[]
+        {
+            ("CharacterSelection", "MainMenu"), ("BathingScene", "CharacterSelection"), ("WashingScene", "BathingScene"),
+            ("DryerScene", "WashingScene"), ("DressUpScene", "DryerScene"), ("AdonScene", "DryerScene"),
+            ("Scene1", "CharacterSelection"), ("FaceCleanScene", "Scene1"), ("BodyCheckupScene", "BodyCheckupScene"),
+        };
+        foreach (var (scene, to) in escapes)
+        {
+            Host.Load(scene);
+            Host.Escape();
+            Assert.Equal(to, Engine.Scene);
+        }
+        Assert.Equal(1, Printed("Level 'Scene3' (-1) couldn't be loaded because it has not been added to the build settings."));
+    }
+
+    [Fact]
     public void MusicIsChosenOnceARunAndGoesOnWhereTheLastSceneLeftIt()
     {
         Host.Load("MainMenu");
@@ -74,7 +92,7 @@ public class MenuTests : PlayTest
     }
 
     [Fact]
-    public void PickingAPonyStoresItAndItsClipsEndOpensBathing()
+    public void PickingAPonyStoresItAndLeadsToBathingOrDressUp()
     {
         Host.Load("CharacterSelection");
         Host.Click("Pony 2");
@@ -87,8 +105,5 @@ public class MenuTests : PlayTest
         Host.Click("Dress Up 1");
         Assert.Equal(1, PlayerPrefs.GetInt(Constants.PLAYER_PREF_CHARACTER));
         Assert.Equal("DressUpScene", Engine.Scene);
-        Host.Load("CharacterSelection");
-        Host.Escape();
-        Assert.Equal("MainMenu", Engine.Scene);
     }
 }

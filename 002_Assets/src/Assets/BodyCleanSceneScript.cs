@@ -27,7 +27,7 @@ public class BodyCleanSceneScript : MonoBehaviour
     public GameObject sprayIcon, TowelIcon;
 	// Use this for initialization
 	void Start () {
-        
+        step = 1;
         ArrowIndicators[0].SetActive(true);
         Debug.Log("start " + step);
     }
