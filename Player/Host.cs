@@ -30,6 +30,11 @@ public static class Host
         return obj.GetComponent<Image>().color.a;
     }
 
+    public static string SpriteOf(string name)
+    {
+        return Find(name).GetComponent<Image>().sprite.name;
+    }
+
     public static void Say(string text)
     {
         Console.WriteLine("> " + text);

@@ -117,7 +117,7 @@ public static class Program
             Host.Click("Option " + option);
             Host.Say("items panel " + option + " shown: " + Host.Find("Items Panel " + option).activeSelf);
             Host.Click("Option " + option + " Choice 2");
-            Host.Say("option " + option + " item: " + Host.Find("Option " + option + " Item").GetComponent<UnityEngine.UI.Image>().sprite.name
+            Host.Say("option " + option + " item: " + Host.SpriteOf("Option " + option + " Item")
                 + ", default hairs shown: " + Host.Find("Hairs").activeSelf + ", Next shown: " + Host.Find("Next").activeSelf);
         }
         Host.Click("Menu");

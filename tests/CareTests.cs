@@ -1,25 +1,19 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
 public class CareTests : PlayTest
 {
-    static string SpriteOf(string name)
-    {
-        return Host.Find(name).GetComponent<Image>().sprite.name;
-    }
-
     [Fact]
     public void TheStoredPonyIsShownAndPonyOneWhereNoneIsStored()
     {
         Host.Load("BathingScene");
-        Assert.Equal("pony 1 body", SpriteOf("Pony"));
+        Assert.Equal("pony 1 body", Host.SpriteOf("Pony"));
         PlayerPrefs.SetInt(Constants.PLAYER_PREF_CHARACTER, 2);
         Host.Load("WashingScene");
         Assert.Equal(new[] { "pony 2 body", "pony 2 eyes open", "pony 2 hair front", "pony 2 tail" },
-            new[] { "Pony", "Eyes Open", "Hair Front", "Hair Tail" }.Select(SpriteOf));
+            new[] { "Pony", "Eyes Open", "Hair Front", "Hair Tail" }.Select(Host.SpriteOf));
     }
 
     [Fact]
@@ -43,7 +37,7 @@ public class CareTests : PlayTest
         Assert.Equal(0f, bathing.Brush.transform.position.x);
         Host.Touch(bathing.Plucker, nails[0]);
         Host.Touch(bathing.Plucker, nails[1]);
-        Assert.Equal("Plucker closed", SpriteOf("Plucker"));
+        Assert.Equal("Plucker closed", Host.SpriteOf("Plucker"));
         Assert.False(bathing.NextButton.activeSelf);
         Host.Touch(bathing.Plucker, nails[2]);
         Assert.True(bathing.NextButton.activeSelf);

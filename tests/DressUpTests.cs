@@ -20,7 +20,7 @@ public class DressUpTests : PlayTest
         Assert.False(Shown("Items Panel 3"));
         Assert.False(Shown("Next"));
         Host.Click("Option 3 Choice 2");
-        Assert.Equal("option 3 item 2", Host.Find("Option 3 Item").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Assert.Equal("option 3 item 2", Host.SpriteOf("Option 3 Item"));
         Assert.True(Shown("Hairs") && Shown("Tail") && Shown("Next"));
         Host.Click("Option 1 Choice 1");
         Host.Click("Option 2 Choice 3");
