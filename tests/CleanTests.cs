@@ -19,6 +19,11 @@ public class CleanTests : PlayTest
         Assert.True(Host.Alpha(clean.BodyDirtCleaner) > 0.2f);
         Assert.Equal(0f, Host.Alpha(clean.FaceDirtCleaner));
         clean.OnSpray_TouchUp();
+        float sprayed = Host.Alpha(clean.BodyDirtCleaner);
+        clean.OnSpray_TouchDown();
+        Host.Frames(5);
+        Assert.True(Host.Alpha(clean.BodyDirtCleaner) > sprayed);
+        clean.OnSpray_TouchUp();
         Host.Events(clean.gameObject, "OnAnimationComplete");
         Assert.Equal(2, clean.step);
         Assert.False(clean.Spray.activeSelf);

@@ -144,9 +144,9 @@ public class BodyCleanSceneScript : MonoBehaviour
     }
     public void OnSpray_TouchDown()
     {
+        isSpraying = true;
         if (!animation.isPlaying)
         {
-            isSpraying = true;
             animation.Play("SprayAnimation");
         }
         animation["SprayAnimation"].speed = 1f;
