@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 public class GamePlayScript : MonoBehaviour
 {
@@ -187,7 +186,7 @@ public class GamePlayScript : MonoBehaviour
 			SetCurrentPanel ();
 		} 
 
-		UnityEngine.Debug.Log ("Current step " + currentStep);
+		Debug.Log ("Current step " + currentStep);
 	}
 
 	public void OnOptionIconPressed(int optionNumber)
@@ -197,7 +196,7 @@ public class GamePlayScript : MonoBehaviour
 	}
 
 	public void ShowItems(int optionNumber){
-		UnityEngine.Debug.Log (optionNumber);
+		Debug.Log (optionNumber);
 		for (int i = 0; i < options_items_panels.Length; i++) {
 			options_items_panels [i].SetActive (false);
 		}
@@ -221,8 +220,8 @@ public class GamePlayScript : MonoBehaviour
 
 	public void PlayAudioSound()
 	{
-		if (UnityEngine.Random.Range (0, 1000) % 2 == 0) {
-			audioSource.PlayOneShot (voiceSounds [UnityEngine.Random.Range (0, voiceSounds.Length)]);
+		if (Random.Range (0, 1000) % 2 == 0) {
+			audioSource.PlayOneShot (voiceSounds [Random.Range (0, voiceSounds.Length)]);
 		}
 	}
 

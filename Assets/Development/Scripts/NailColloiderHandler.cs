@@ -43,7 +43,7 @@ public class NailColloiderHandler : MonoBehaviour
         if (other.gameObject.transform.tag == "Nail")
         {
             gameObject.GetComponent<Image>().sprite = PluckerDefaultSprite;
-			UnityEngine.Debug.Log ("abc");
+			Debug.Log ("abc");
         }
     }
 }

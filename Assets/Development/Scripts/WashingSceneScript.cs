@@ -45,7 +45,7 @@ public class WashingSceneScript : MonoBehaviour
     private bool isDoCleanFoam;
     void Start()
     {
-        base.animation.Play("ShowShowerAnimation");
+        animation.Play("ShowShowerAnimation");
     }
 
     public void ShowArrowIndicators()
@@ -127,7 +127,7 @@ public class WashingSceneScript : MonoBehaviour
             if (ShampooFoam.GetComponent<UnityEngine.UI.Image>().color.a > .9f)
             {
                 ShampooBlob.SetActive(false);
-                base.animation.Play("ShowShowerAnimation");
+                animation.Play("ShowShowerAnimation");
                 step = 2;
             }
         }

@@ -11,7 +11,7 @@ public class leafColloiderHandler : MonoBehaviour
 	{
 		bathScript = FindObjectOfType<BathingScript>();
 	    count = GameObject.FindGameObjectsWithTag("Leaf").Length;
-		UnityEngine.Debug.Log (count);
+		Debug.Log (count);
 	}
 	
 	void Update ()
@@ -21,7 +21,7 @@ public class leafColloiderHandler : MonoBehaviour
 	
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		UnityEngine.Debug.Log ("Hello" + other.gameObject.name);
+		Debug.Log ("Hello" + other.gameObject.name);
 	    if (other.gameObject.transform.tag == "Leaf")
 	    {
 	        Destroy(other.gameObject);
